@@ -1,0 +1,58 @@
+using UnityEngine;
+
+/// <summary>
+/// Enemy that faces and fires at the object tagged "EnemyTag" whenever it is closer than
+/// PlayerDistance.
+/// </summary>
+public class LookAttack : MonoBehaviour {
+	public static GameObject Player;
+	private float Distance;
+	public float PlayerDistance;
+	private Animation anims;
+	private bool fire;
+	public GameObject BulletSpawn;
+	public GameObject BulletPrefab;
+	public GameObject BulletEffect;
+	public GameObject ParticaleEfetPoint;
+	public GameObject GetRotationPoint;
+	private GameObject GameMangrs;
+
+	// Use this for initialization
+	void Start () {
+		GameMangrs = GameObject.Find ("GameManagr");
+		anims = GetComponent<Animation> ();
+	}
+
+	// Update is called once per frame
+	void Update () {
+		
+		// Looked up again every frame; with no object carrying the tag, the next line throws.
+		Player = GameObject.FindGameObjectWithTag ("EnemyTag");
+		Distance = Vector3.Distance (Player.transform.position, transform.position);
+		if (Distance < PlayerDistance) {
+			fire = true;
+			transform.LookAt (Player.transform.position);
+			anims ["Shot_Rifle"].wrapMode = WrapMode.Loop;
+			anims.Play ("Shot_Rifle");
+			// A shot fires only while the looping clip's time sits between 0.02 and 0.09 seconds,
+			// which limits firing to a short window each cycle.
+			if (anims ["Shot_Rifle"].time > 0.02f && anims ["Shot_Rifle"].time < 0.09) {
+				GameMangrs.GetComponent<GameManager> ().EnemySoundPlay ();
+				// The y and x angles are swapped into the names x and y, then swapped back in
+				// Quaternion.Euler, so the bullet gets the point's rotation unchanged.
+				float x = GetRotationPoint.transform.eulerAngles.y;
+				float y = GetRotationPoint.transform.eulerAngles.x;
+				float Z = GetRotationPoint.transform.eulerAngles.z;
+				GameObject Bulleft = (GameObject)Instantiate (BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler (y, x, Z));
+				Destroy (Bulleft, 2f);
+				GameObject BulleffectW = (GameObject)Instantiate (BulletEffect, ParticaleEfetPoint.transform.position, gameObject.transform.rotation);
+				Destroy (BulleffectW, 1f);
+			}
+		}
+
+		// fire is never reset, so after the first sighting the idle clip is no longer played.
+		if (!fire) {
+			anims.Play ("Idle_Rifle");
+		}	
+	}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class OtherObjectHit : MonoBehaviour
+{
+    public GameObject ExplosionPrefab;
+    public AudioClip BulletSound;
+
+    private bool Audio;
+
+    public Transform Player;
+    AudioSource source;
+
+    float speed = 0.5f;
+
+    private void Start()
+    {
+        source = GetComponent<AudioSource>();
+        Audio = false;
+
+        Player = GameObject.FindWithTag("Player").transform;
+    }
+
+    void Update()
+    {
+        // Covers half the remaining gap every frame, so the approach slows near the player and its
+        // pace depends on frame rate.
+        transform.position = Vector3.Lerp(transform.position, Player.transform.position, speed);
+
+        if (Audio)
+        {
+            source.clip = BulletSound;
+            source.Play();
+            gameObject.SetActive(false);
+            Audio = false;
+        }
+
+    }
+
+    void OnCollisionEnter(Collision collision)
+    {
+        if (collision.gameObject.tag == "OtherObjectExplosn")
+        {
+            // The sound plays and the object hides in the next Update, not here.
+            Audio = true;
+
+            GameObject explosion = Instantiate(ExplosionPrefab, transform.position, transform.rotation) as GameObject;
+            Destroy(explosion, 1f);
+        }
+    }
+}

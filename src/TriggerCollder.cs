@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TriggerCollder : MonoBehaviour {
+
+	bool values;
+	private Slider sliders;
+	public static int countValue;
+
+	// Use this for initialization
+	void Start () {
+		countValue = 0;
+		sliders = GameObject.FindWithTag ("Slider").GetComponent<Slider> ();
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// Sends LevelFallied every frame while health is below 1, not just once.
+		if(sliders .value <1){
+			GameObject .Find ("GameManagr").SendMessage ("LevelFallied");
+		}
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		if(other.gameObject .tag == "RebotBulet"){
+			countValue++;
+			// A robot bullet takes 5 off health and is destroyed so it cannot hit twice.
+			sliders.value -= 5f;
+			values = true;
+			Destroy (other.gameObject);
+		}
+	}
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// No members, so attaching it has no effect.
+/// </summary>
+public class ZoomCameraScript : MonoBehaviour {
+}
