@@ -749,16 +749,11 @@ public class GamePlayManger : MonoBehaviour
         }
     }
     /// <summary>
-    /// Same rule for the second set, keyed "UnlockLevel11" to "UnlockLevel20". Both arrays need
-    /// nine entries.
+    /// Same rule for the second set, keyed "UnlockLevel12" to "UnlockLevel20"; level 11, like
+    /// level 1, has no pair. Both arrays need nine entries.
     /// </summary>
     void UnlocklLevelScene2()
     {
-        if (PlayerPrefs.GetInt("UnlockLevel11") == 11)
-        {
-            LevelButtonsSecnd9UnLock[0].SetActive(true);
-            LevelButtonsSecnd9Lock[0].SetActive(false);
-        }
         // Level 12 and onward map to index level minus 12. For example, level 13 maps to index 1
         // and level 20 to index 8.
         if (PlayerPrefs.GetInt("UnlockLevel12") == 12)

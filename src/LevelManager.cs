@@ -177,7 +177,7 @@ public class LevelManager : MonoBehaviour {
 			Instantiate (Player, PlayerPositionLevl10.position, Quaternion.identity);
 			// Each point in ZombiLevel10 must be assigned, since both are indexed here.
 			Instantiate (Zombie [0], ZombiLevel10 [0].position, ZombiLevel10[0].rotation);
-			Instantiate (Zombie [0], ZombiLevel10 [1].position, ZombiLevel10[0].rotation);
+			Instantiate (Zombie [0], ZombiLevel10 [1].position, ZombiLevel10[1].rotation);
 			PlaneEnviroment.SetActive (false);
 		}
 
@@ -254,7 +254,7 @@ public class LevelManager : MonoBehaviour {
 	/// </summary>
 	private void Update()
 	{
-		if(PlayerPrefs.GetInt("FirstMissionPanel") == 2 || PlayerPrefs.GetInt("FirstMissionPane2")==3)
+		if(PlayerPrefs.GetInt("FirstMissionPanel") == 2 || PlayerPrefs.GetInt("FirstMissionPanel")==3)
 		{
 			CameraOther.SetActive (false);
 			// PlayerFalse is only set in the level 1 or first-mission branch, so other levels skip
