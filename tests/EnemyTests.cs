@@ -1,0 +1,72 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests : GameTest
+{
+    static float FromPlayer(GameObject g) => Vector3.Distance(g.transform.position, Player.transform.position);
+
+    [Fact]
+    public void RobotsWakeOnlyOnceAnEnemyIsHurt()
+    {
+        Play(6);
+        var runner = Live("Robot3")[0];
+        var start = runner.transform.position;
+        Run("wait=4");
+        Assert.Empty(Live("HomingBullet(Clone)"));
+        Assert.Equal(start, runner.transform.position);
+        Run("shoot");
+        Assert.Equal(100, DamangeManagerEnemy.CheckEnemyValueLess);
+        Run("wait=4");
+        Assert.NotEqual(start, runner.transform.position);
+        // The still robot's bullet homes in on the player; a contact with an explosive blows it up.
+        var homing = Live("HomingBullet(Clone)")[0];
+        Assert.True(FromPlayer(homing) < 0.1f);
+        homing.SendMessage("OnCollisionEnter", new Collision { gameObject = new GameObject("Barrel") { tag = "OtherObjectExplosn" } });
+        Assert.Single(Live("Explosion(Clone)"));
+        Assert.Contains("sound BulletSound", Run("wait=0.1"));
+        Assert.False(homing.activeSelf);
+        // The same level again: its enemies start whole, so the robots idle.
+        Run("Reply", "wait=4");
+        Assert.Equal(200, DamangeManagerEnemy.CheckEnemyValueLess);
+        Assert.Empty(Live("HomingBullet(Clone)"));
+    }
+
+    [Fact]
+    public void ZombiesShootFromTheirFirePositionsThenChaseAfterTwoRobotBullets()
+    {
+        Play(2);
+        string screen = "";
+        for (int i = 0; i < 60 && !screen.Contains("sound EnemyShot"); i++) screen = Run("wait=0.5");
+        Run("wait=0.1");
+        var bullet = Live("Bullet(Clone)")[0];
+        var from = bullet.transform.position;
+        Run("wait=0.5");
+        Assert.InRange(Vector3.Distance(from, bullet.transform.position), 4.5f, 5.5f);
+        bullet.SendMessage("OnTriggerEnter", new GameObject("Wall") { tag = "Building" }.AddComponent<CapsuleCollider>());
+        Run("wait=0.1");
+        Assert.False(bullet);
+
+        Run("wait=5");
+        Assert.True(Live("Zombie(Clone)").Min(FromPlayer) > 6f);
+        Run("hit=RebotBulet", "hit=RebotBulet", "wait=8");
+        Assert.True(Live("Zombie(Clone)").Min(FromPlayer) <= 5.5f);
+    }
+
+    [Fact]
+    public void LookingRobotFiresOnSightAndWalkerFiresAfterItsRound()
+    {
+        Play(9);
+        var screen = Run("wait=1");
+        Assert.Contains("sound EnemyShot", screen);
+        Assert.NotEmpty(Live("Bullet(Clone)"));
+
+        Run("MainMenu");
+        Play(8);
+        var walker = Live("Robot5")[0];
+        var last = walker.GetComponent<WaypontTargetPlyr>().WayPoints[2];
+        Run("wait=6");
+        Assert.True(Vector3.Distance(walker.transform.position, last.position) <= 1f);
+        Assert.NotEmpty(Live("RobotBullet(Clone)"));
+    }
+}
