@@ -92,14 +92,20 @@ public static partial class Host
         return null;
     }
 
-    /// <summary>As the physics would: a collider with that tag enters the player's trigger.</summary>
+    /// <summary>As the physics would: a collider with that tag enters the player's trigger; the
+    /// first live object with the tag, else one made for the contact.</summary>
     static string Hit(string tag)
     {
         var player = GameObject.FindWithTag("Player");
         if (player == null) return "no player to hit";
-        var other = new GameObject(tag) { tag = tag }.AddComponent<CapsuleCollider>();
-        player.SendMessage("OnTriggerEnter", other);
-        UnityEngine.Object.Destroy(other.gameObject);
+        var other = GameObject.FindWithTag(tag);
+        if (other == null)
+        {
+            other = new GameObject(tag) { tag = tag };
+            other.AddComponent<CapsuleCollider>();
+            UnityEngine.Object.Destroy(other);
+        }
+        player.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
         return null;
     }
 

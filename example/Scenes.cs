@@ -123,6 +123,7 @@ public static partial class Host
         var flash = Engine.Prefab("MuzzleFlash");
         var homing = Engine.Prefab("HomingBullet");
         homing.tag = "RebotBulet";
+        homing.AddComponent<CapsuleCollider>();
         homing.AddComponent<AudioSource>();
         var hit = homing.AddComponent<OtherObjectHit>();
         hit.ExplosionPrefab = Engine.Prefab("Explosion");

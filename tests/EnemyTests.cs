@@ -26,6 +26,13 @@ public class EnemyTests : GameTest
         Assert.Single(Live("Explosion(Clone)"));
         Assert.Contains("sound BulletSound", Run("wait=0.1"));
         Assert.False(homing.activeSelf);
+        // The next robot bullet that reaches the player is counted, takes 5 and is removed.
+        Run("wait=3");
+        var next = GameObject.FindWithTag("RebotBulet");
+        Run("hit=RebotBulet");
+        Assert.False(next);
+        Assert.Equal(1, TriggerCollder.countValue);
+        Assert.Equal(95f, GameObject.FindWithTag("Slider").GetComponent<UnityEngine.UI.Slider>().value);
         // The same level again: its enemies start whole, so the robots idle.
         Run("Reply", "wait=4");
         Assert.Equal(200, DamangeManagerEnemy.CheckEnemyValueLess);
