@@ -14,7 +14,7 @@ public static partial class Host
     static readonly string[] GameButtons = { "StartGame", "Paused", "Resume", "NextBtn", "Reply", "MainMenu" };
 
     /// <summary>Seconds of one frame, at the target frame rate (30 when none is set).</summary>
-    public static float FrameTime => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
+    static float FrameTime => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
 
     public static void Main(string[] args)
     {
@@ -111,10 +111,10 @@ public static partial class Host
 
     static string Shown(params GameObject[] objects) => string.Join(" ", objects.Where(o => o != null && o.activeInHierarchy).Select(o => o.name));
 
-    public static string Screen(string command, string note)
+    static string Screen(string command, string note)
     {
         var o = new StringBuilder($"> {command}{(note == null ? "" : " (" + note + ")")}\n");
-        void Line(string text) { if (text.Length > 0) o.Append("  ").Append(text).Append('\n'); }
+        void Line(string text) => o.Append("  ").Append(text).Append('\n');
         Line($"{Engine.SceneName} | timeScale {Time.timeScale} | sound {(AudioListener.pause ? "paused" : "on")}");
         var menu = Find<GamePlayManger>();
         if (menu != null)
