@@ -55,7 +55,7 @@ namespace UnityEngine
             building = true;
             try { Scenes[name](); }
             finally { building = false; }
-            foreach (var go in objects.ToList()) Settle(go);
+            foreach (var go in objects.Where(g => g.transform.parent == null).ToList()) Settle(go);
         }
 
         /// <summary>Runs one frame that lasts the given seconds of unscaled time; the user's input,
