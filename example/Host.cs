@@ -129,6 +129,9 @@ public static partial class Host
             var enemies = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<DamangeManagerEnemy>()).Where(e => e != null).ToList();
             Line($"{game.LevelNum.text} | time {game.ShowTime.text} | health {health.value} | kills {GameManager.EnemysCount}");
             if (enemies.Count > 0) Line("enemies: " + string.Join(", ", enemies.Select(e => $"{e.gameObject.name} {e.Health}")));
+            // What Instantiate made, by name, less the player and the enemies listed above.
+            var spawned = Engine.Objects.Where(g => g.activeInHierarchy && g.name.EndsWith("(Clone)") && g.tag != "Player" && g.GetComponent<DamangeManagerEnemy>() == null).GroupBy(g => g.name).ToList();
+            if (spawned.Count > 0) Line("spawned: " + string.Join(", ", spawned.Select(s => s.Key + (s.Count() > 1 ? " x" + s.Count() : ""))));
             Line("shown: " + Shown(new[] { game.PausePanel, game.LevelCompltePanel, game.LevelFalled, game.StartGamePanl, game.PauseBtn, GameObject.Find("CameraOther") }.Concat(game.HideObject).ToArray()));
             if (game.StartGamePanl.activeInHierarchy) Line($"intro: \"{game.StartTextShow.text}\"");
             var camera = GameObject.Find("AS_ActionCamera");

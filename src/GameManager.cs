@@ -79,6 +79,7 @@ public class GameManager : MonoBehaviour
         sliderValue = Sliders.GetComponent<Slider>();
         audioclip = GetComponent<AudioSource>();
         EnemysCount = 0;
+        Time.timeScale = 1.0f;
          // A level outside 1..20 leaves GameTime at 0, so the level fails on the first frame.
          // TotalEnemys then stays 0 as well.
          assingLevel = PlayerPrefs.GetInt("SceneLevel1");
@@ -318,7 +319,6 @@ public class GameManager : MonoBehaviour
 
     public void MainMenu()
     {
-        Time.timeScale = 1.0f;
         SceneManager.LoadScene("MainMenu");
     }
     public void NextBtn()

@@ -59,18 +59,18 @@ namespace UnityEngine
         }
 
         /// <summary>Runs one frame that lasts the given seconds of unscaled time; the user's input,
-        /// if any, is taken in it before the scripts' Updates.</summary>
+        /// if any, is taken in it after the Starts that are due and before the scripts' Updates.</summary>
         public static void Frame(float seconds, Action input = null)
         {
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
-            input?.Invoke();
             // A script made by another's Start starts in the same frame.
             List<MonoBehaviour> scripts;
             while ((scripts = objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList()).Any(s => !s.started && Live(s)))
                 foreach (var s in scripts)
                     if (!s.started && Live(s)) { s.started = true; Send(s, "Start"); }
+            input?.Invoke();
             foreach (var s in scripts)
                 if (s.started && Live(s)) Send(s, "Update");
             foreach (var r in routines.ToList())

@@ -147,14 +147,18 @@ public class GameTests : GameTest
         var time = Game.ShowTime.text;
         Run("wait=1");
         Assert.NotEqual(time, Game.ShowTime.text);
+        // After a fail, the level is played again from the start, not frozen.
+        Run("hit=Enemys", "hit=Enemys", "hit=Enemys", "hit=Enemys", "Reply", "wait=1");
+        Assert.False(Shown(Game.LevelFalled));
+        Assert.StartsWith("02:28:", Game.ShowTime.text);
     }
 
     [Fact]
     public void HitsTakeThePlayersHealthAndNoneLeftFailsTheLevel()
     {
-        Play(2);
+        Play(1);
         var health = GameObject.FindWithTag("Slider").GetComponent<Slider>();
-        Run("hit=Enemys");
+        Run("StartGame", "hit=Enemys");
         Assert.Equal(75f, health.value);
         Run("hit=Bullet");
         Assert.Equal(60f, health.value);
