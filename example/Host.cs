@@ -111,6 +111,9 @@ public static partial class Host
 
     static string Shown(params GameObject[] objects) => string.Join(" ", objects.Where(o => o != null && o.activeInHierarchy).Select(o => o.name));
 
+    /// <summary>A name once, or with its count when it stands more than once.</summary>
+    static string Counted<T>(IGrouping<string, T> group) => group.Key + (group.Count() > 1 ? " x" + group.Count() : "");
+
     static string Screen(string command, string note)
     {
         var o = new StringBuilder($"> {command}{(note == null ? "" : " (" + note + ")")}\n");
@@ -131,7 +134,7 @@ public static partial class Host
             if (enemies.Count > 0) Line("enemies: " + string.Join(", ", enemies.Select(e => $"{e.gameObject.name} {e.Health}")));
             // What Instantiate made, by name, less the player and the enemies listed above.
             var spawned = Engine.Objects.Where(g => g.activeInHierarchy && g.name.EndsWith("(Clone)") && g.tag != "Player" && g.GetComponent<DamangeManagerEnemy>() == null).GroupBy(g => g.name).ToList();
-            if (spawned.Count > 0) Line("spawned: " + string.Join(", ", spawned.Select(s => s.Key + (s.Count() > 1 ? " x" + s.Count() : ""))));
+            if (spawned.Count > 0) Line("spawned: " + string.Join(", ", spawned.Select(Counted)));
             Line("shown: " + Shown(new[] { game.PausePanel, game.LevelCompltePanel, game.LevelFalled, game.StartGamePanl, game.PauseBtn, GameObject.Find("CameraOther") }.Concat(game.HideObject).ToArray()));
             if (game.StartGamePanl.activeInHierarchy) Line($"intro: \"{game.StartTextShow.text}\"");
             var camera = GameObject.Find("AS_ActionCamera");
@@ -143,7 +146,7 @@ public static partial class Host
         var buttons = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Button>()).Where(b => b != null).ToList();
         // The current tab, level or gun is the button that is not interactable; a locked one is covered.
         if (buttons.Count > 0) Line("buttons: " + string.Join(" ", buttons.Select(b => b.gameObject.name + (b.interactable ? "" : "*") + (GameObject.Find(b.gameObject.name + "Lock") != null ? "(locked)" : ""))));
-        foreach (var said in Engine.Said.GroupBy(s => s)) Line(said.Key + (said.Count() > 1 ? " x" + said.Count() : ""));
+        foreach (var said in Engine.Said.GroupBy(s => s)) Line(Counted(said));
         return o.ToString();
     }
 }
