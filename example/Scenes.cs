@@ -158,12 +158,12 @@ public static partial class Host
                     runner.TargetPnt = Point("RunTo" + robots, new Vector3(r.transform.position.x, 0, 18));
                     runner.EnemyBullet = robotBullet;
                     runner.BulletPoint = muzzle;
-                    runner.speed = 20f;
+                    runner.speed = 7f;
                     break;
                 case WaypontTargetPlyr walker:
                     walker.WayPoints = Row(0, 3, i => Point("WayPoint" + robots + i, new Vector3(i * 5f - 5f, 0, 22 - i * 3f))).Select(p => p.transform).ToArray();
                     walker.minmDistance = 1f;
-                    walker.speed = 30f;
+                    walker.speed = 10f;
                     walker.Bullet = robotBullet;
                     walker.BulletInstantiPont = muzzle;
                     break;

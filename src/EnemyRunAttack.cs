@@ -132,9 +132,10 @@ public class EnemyRunAttack : MonoBehaviour
     {
         anim["Shot_Rifle"].wrapMode = WrapMode.Once;
         anim.Play("Shot_Rifle");
-        // A bullet spawns only while the clip time is between 0.02 s and 0.09 s, which limits
-        // shots to the start of each shot animation.
-        if (anim["Shot_Rifle"].time > 0.02f && anim["Shot_Rifle"].time < 0.09)
+        // A bullet spawns in the first frame whose clip time is between 0.02 s and 0.09 s, which
+        // limits shots to one at the start of each shot animation.
+        bool shotWindow = anim["Shot_Rifle"].time > 0.02f && anim["Shot_Rifle"].time < 0.09;
+        if (shotWindow && !fireplayer)
         {
             float e = GetRotation.transform.eulerAngles.y;
             float d = GetRotation.transform.eulerAngles.x;
@@ -146,7 +147,7 @@ public class EnemyRunAttack : MonoBehaviour
             Destroy(effectPrefab1, 1f);
 
         }
-        
+        fireplayer = shotWindow;
     }
     void LookAtPlayer()
     {
@@ -172,7 +173,7 @@ public class EnemyRunAttack : MonoBehaviour
         if (firstobjdistanc > 1.5f)
         {
             Quaternion SpawnRot = Quaternion.LookRotation(TargetFirePosition[0].position - transform.position);
-            transform.rotation = Quaternion.Slerp(transform.rotation, SpawnRot, Time.deltaTime * 2.0f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, SpawnRot, 0.1f * 2.0f);
             run();
             NotRunning = false;
         }
@@ -254,7 +255,7 @@ public class EnemyRunAttack : MonoBehaviour
         if (secondobjdistance > 1.3f)
         {
             Quaternion SpawnRot = Quaternion.LookRotation(TargetFirePosition[1].position - transform.position);
-            transform.rotation = Quaternion.Slerp(transform.rotation, SpawnRot, Time.deltaTime * 2.0f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, SpawnRot, 0.1f * 2.0f);
             run();
             NotRunning = false;
         }
@@ -270,14 +271,15 @@ public class EnemyRunAttack : MonoBehaviour
 
     }
     /// <summary>
-    /// Movement happens only while NotRunning is false, at movespeed (3) units per second forward.
+    /// Movement happens only while NotRunning is false, at movespeed (3) units per second forward, in
+    /// one step each 0.1 s poll of NearPlayerAttack.
     /// </summary>
     void run()
     {
         if (NotRunning==false)
         {
             anim.Play("Run_Rifle");
-            transform.Translate(Vector3.forward * Time.deltaTime * movespeed);
+            transform.Translate(Vector3.forward * 0.1f * movespeed);
         }
     }
 }

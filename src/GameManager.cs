@@ -375,7 +375,7 @@ public class GameManager : MonoBehaviour
         GameObject.Find("AS_ActionCamera").GetComponent<AS_ActionCamera>().enabled = false;
         LevelFalled.SetActive(true);
         Time.timeScale = 0.0f;
-        Invoke("AddCall", .2f);
+        AddCall();
        
 
 
@@ -501,7 +501,7 @@ public class GameManager : MonoBehaviour
         GameObject.Find("AS_ActionCamera").GetComponent<AS_ActionCamera>().enabled = false;
         Time.timeScale = 0.0f;
         LevelCompltePanel.SetActive(true);
-        Invoke("AddCall", .2f);
+        AddCall();
     }
     /// <summary>
     /// The a flag limits interstitials to one per scene load across pause, fail and win.

@@ -284,9 +284,6 @@ public class GamePlayManger : MonoBehaviour
     /// </summary>
     public void GunSlection(int Guns)
     {
-        // GunSlected takes the requested number before the unlock check. For a locked gun 3 or 4,
-        // the field changes while the saved "Gun" value and the button states stay as they were.
-        GunSlected = Guns;
         if (Guns == 1)
         {
             PlayerPrefs.SetInt("Gun", 1);
@@ -324,6 +321,8 @@ public class GamePlayManger : MonoBehaviour
             GunsButon[2].GetComponent<Button>().interactable = true;
             GunsButon[3].GetComponent<Button>().interactable = false;
         }
+        // A locked gun 3 or 4 leaves the pick as it was, with the saved "Gun" value and the buttons.
+        GunSlected = PlayerPrefs.GetInt("Gun");
     }
     /// <summary>
     /// Marks the chosen level's button as current by making it the only non-interactable one among

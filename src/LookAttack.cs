@@ -10,6 +10,7 @@ public class LookAttack : MonoBehaviour {
 	public float PlayerDistance;
 	private Animation anims;
 	private bool fire;
+	private bool fired;
 	public GameObject BulletSpawn;
 	public GameObject BulletPrefab;
 	public GameObject BulletEffect;
@@ -34,9 +35,11 @@ public class LookAttack : MonoBehaviour {
 			transform.LookAt (Player.transform.position);
 			anims ["Shot_Rifle"].wrapMode = WrapMode.Loop;
 			anims.Play ("Shot_Rifle");
-			// A shot fires only while the looping clip's time sits between 0.02 and 0.09 seconds,
-			// which limits firing to a short window each cycle.
-			if (anims ["Shot_Rifle"].time > 0.02f && anims ["Shot_Rifle"].time < 0.09) {
+			// A shot fires in the first frame whose time in the looping clip's cycle sits between
+			// 0.02 and 0.09 seconds, which limits firing to one shot each cycle.
+			float shotTime = anims ["Shot_Rifle"].time % anims ["Shot_Rifle"].length;
+			bool shotWindow = shotTime > 0.02f && shotTime < 0.09;
+			if (shotWindow && !fired) {
 				GameMangrs.GetComponent<GameManager> ().EnemySoundPlay ();
 				// The y and x angles are swapped into the names x and y, then swapped back in
 				// Quaternion.Euler, so the bullet gets the point's rotation unchanged.
@@ -48,9 +51,11 @@ public class LookAttack : MonoBehaviour {
 				GameObject BulleffectW = (GameObject)Instantiate (BulletEffect, ParticaleEfetPoint.transform.position, gameObject.transform.rotation);
 				Destroy (BulleffectW, 1f);
 			}
+			fired = shotWindow;
+		} else {
+			fire = false;
 		}
 
-		// fire is never reset, so after the first sighting the idle clip is no longer played.
 		if (!fire) {
 			anims.Play ("Idle_Rifle");
 		}	

@@ -29,7 +29,8 @@ public class OtherObjectHit : MonoBehaviour
         if (Audio)
         {
             source.clip = BulletSound;
-            source.Play();
+            // The clip plays from a point of its own, since hiding this object stops its source.
+            AudioSource.PlayClipAtPoint(source.clip, transform.position);
             gameObject.SetActive(false);
             Audio = false;
         }

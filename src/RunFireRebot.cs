@@ -55,9 +55,8 @@ public class RunFireRebot : MonoBehaviour {
 		}
 	}
 	void run(){
-		// Moves by one frame's deltaTime each 0.1 second step, so the actual speed is below the
-		// speed value.
-		transform.Translate (Vector3.forward * speed * Time.deltaTime);
+		// One step each 0.1 second poll of TargetPoint, so speed is in units a second.
+		transform.Translate (Vector3.forward * speed * 0.1f);
 	}
 
 	IEnumerator ShotPlayer(){

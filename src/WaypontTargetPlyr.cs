@@ -41,7 +41,9 @@ public class WaypontTargetPlyr : MonoBehaviour {
 			else if (!rand ) {
 				num++;
 				move ();
-				StartCoroutine (Waypoint());
+				if (num < 3) {
+					StartCoroutine (Waypoint());
+				}
 
 			} 
 
@@ -60,7 +62,8 @@ public class WaypontTargetPlyr : MonoBehaviour {
 		if (num < 3) {
 			
 			gameObject.transform.LookAt (WayPoints [num].transform.position);
-			gameObject.transform.position += gameObject.transform.forward * speed * Time.deltaTime;
+			// One step each 0.1 s poll of Waypoint, so speed is in units a second.
+			gameObject.transform.position += gameObject.transform.forward * speed * 0.1f;
 		} else {
 			transform.LookAt (target);
 		}

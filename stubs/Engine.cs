@@ -21,6 +21,7 @@ namespace UnityEngine
         internal static readonly List<Routine> routines = new List<Routine>();
         internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static readonly List<(Object what, float due)> destroys = new List<(Object, float)>();
+        internal static readonly List<AudioSource> sounds = new List<AudioSource>();
         internal static float time;
         internal static string sceneToLoad;
         static int frame;
@@ -80,6 +81,8 @@ namespace UnityEngine
                 invokes.Remove(call);
                 if (call.owner) Send(call.owner, call.method);
             }
+            foreach (var s in sounds) s.Heard();
+            sounds.Clear();
             foreach (var a in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Animation>()).ToList())
                 a.Advance(Time.deltaTime);
             foreach (var d in destroys.Where(d => time >= d.due).ToList())

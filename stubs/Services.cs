@@ -45,7 +45,10 @@ namespace UnityEngine
     {
         public float volume = 1f;
         public AudioClip clip;
-        public void Play() => Engine.Said.Add("sound " + (clip?.name ?? gameObject.name));
+        /// <summary>Heard at the end of the frame's scripts if the source is still on then.</summary>
+        public void Play() => Engine.sounds.Add(this);
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Engine.Said.Add("sound " + clip.name);
+        internal void Heard() { if (!destroyed && on && gameObject.activeInHierarchy) Engine.Said.Add("sound " + (clip?.name ?? gameObject.name)); }
     }
 
     public enum WrapMode { Default, Once, Loop }
@@ -55,11 +58,11 @@ namespace UnityEngine
         public WrapMode wrapMode;
         public float time;
         internal bool playing;
-        internal const float length = 1f;
+        public float length => 1f;
     }
 
     /// <summary>Legacy Animation: each clip is one second long; Once stops and resets at its end,
-    /// Loop wraps.</summary>
+    /// Loop plays on, its time running past the length as the engine's does.</summary>
     public sealed class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -81,9 +84,9 @@ namespace UnityEngine
             {
                 if (!s.playing) continue;
                 s.time += deltaTime;
-                if (s.time < AnimationState.length) continue;
-                if (s.wrapMode == WrapMode.Loop) s.time -= AnimationState.length;
-                else { s.playing = false; s.time = 0f; }
+                if (s.time < s.length || s.wrapMode == WrapMode.Loop) continue;
+                s.playing = false;
+                s.time = 0f;
             }
         }
     }

@@ -58,6 +58,17 @@ public class EnemyTests : GameTest
         Assert.True(Live("Zombie(Clone)").Min(FromPlayer) > 6f);
         Run("hit=RebotBulet", "hit=RebotBulet", "wait=8");
         Assert.True(Live("Zombie(Clone)").Min(FromPlayer) <= 5.5f);
+        // Within 5 units both shoot: one bullet a shot animation, however many frames its window lasts.
+        Run("wait=2");
+        Assert.True(Live("Zombie(Clone)").Max(FromPlayer) <= 5f);
+        var seen = Live("Bullet(Clone)").ToHashSet();
+        int bullets = 0;
+        for (int frame = 0; frame < 60; frame++)
+        {
+            Run("wait=0.01");
+            bullets += Live("Bullet(Clone)").Count(seen.Add);
+        }
+        Assert.Equal(2 * 2, bullets);
     }
 
     [Fact]
@@ -67,13 +78,21 @@ public class EnemyTests : GameTest
         var screen = Run("wait=1");
         Assert.Contains("sound EnemyShot", screen);
         Assert.NotEmpty(Live("Bullet(Clone)"));
+        // It goes on firing, one shot each cycle of its looping clip.
+        Assert.Contains("sound EnemyShot\n", Run("wait=1"));
 
         Run("MainMenu");
         Play(8);
         var walker = Live("Robot5")[0];
-        var last = walker.GetComponent<WaypontTargetPlyr>().WayPoints[2];
+        var patrol = walker.GetComponent<WaypontTargetPlyr>();
+        var last = patrol.WayPoints[2];
+        // A fourth waypoint is left out of the round, and the round ends in one shot a second.
+        patrol.WayPoints = patrol.WayPoints.Append(Player.transform).ToArray();
         Run("wait=6");
         Assert.True(Vector3.Distance(walker.transform.position, last.position) <= 1f);
-        Assert.NotEmpty(Live("RobotBullet(Clone)"));
+        var bullets = Live("RobotBullet(Clone)").Length;
+        Assert.NotEqual(0, bullets);
+        Run("wait=3");
+        Assert.Equal(bullets + 3, Live("RobotBullet(Clone)").Length);
     }
 }

@@ -83,7 +83,7 @@ public class GameTests : GameTest
             for (int shot = 0; shot < 20 && Enemies > 0; shot++) Run("shoot");
             Assert.Equal(Targets[level - 1], GameManager.EnemysCount);
             Assert.False(Shown(Game.LevelCompltePanel));
-            Run("wait=1.2");
+            Assert.Contains(Ad, Run("wait=1.2"));
             Assert.True(Shown(Game.LevelCompltePanel));
             Assert.Equal(0f, Time.timeScale);
             if (level < 20) Assert.Equal(level + 1, PlayerPrefs.GetInt("UnlockLevel" + (level + 1)));
@@ -167,7 +167,7 @@ public class GameTests : GameTest
         Assert.Equal(1, TriggerCollder.countValue);
         Run("hit=Enemys", "hit=Enemys");
         Assert.False(Shown(Game.LevelFalled));
-        Run("hit=Bullet");
+        Assert.Contains(Ad, Run("hit=Bullet"));
         Assert.Equal(0f, health.value);
         Assert.True(Shown(Game.LevelFalled));
         Assert.Equal(0f, Time.timeScale);

@@ -122,7 +122,8 @@ public class MenuTests : GameTest
     [Fact]
     public void GamePlaySceneSavesThePicksAndLoadsTheLevel()
     {
-        Run("MissionPanl1", "level=3", "GunPanel", "gun=2", "Level2", "GamePlayScene");
+        // A locked gun 3 leaves the pick at gun 2.
+        Run("MissionPanl1", "level=3", "GunPanel", "gun=2", "gun=3", "Level2", "GamePlayScene");
         Assert.Equal("MainMenu", Engine.SceneName);
         Assert.Equal(2, PlayerPrefs.GetInt("SlectedGun"));
         Run("Level1", "GamePlayScene");
