@@ -17,8 +17,7 @@ public class EnemyBullet : MonoBehaviour
         transform.Translate(Vector3.forward * Time.deltaTime * 10);
 
         RaycastHit hit;
-        Vector3 fwd = transform.forward;
-        Ray ray = new Ray(transform.position, fwd);
+        Ray ray = new Ray(transform.position, transform.forward);
         Debug.DrawRay(transform.position, Vector3.forward * 7f);
         if (Physics.Raycast(ray, out hit, 7f))
         {

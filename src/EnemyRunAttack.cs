@@ -159,7 +159,7 @@ public class EnemyRunAttack : MonoBehaviour
         if (Run == true)
         {
             anim.Play("Run_Rifle");
-            transform.Translate(Vector3.forward * 3 * Time.deltaTime);
+            transform.Translate(Vector3.forward * movespeed * Time.deltaTime);
         }
     }
     /// <summary>

@@ -84,7 +84,7 @@ public class LevelManager : MonoBehaviour {
 		// and a later branch can then spawn a second player.
 		if (assignLevel == 1 || PlayerPrefs.GetInt("FirstMissionPanel") == 1) {
 			// This player is kept so Update can reactivate it once the mission panel flag changes.
-			PlayerFalse = Instantiate (Player, PlayerPositionLevl1.position, PlayerPositionLevl1.rotation) as GameObject;
+			PlayerFalse = Instantiate (Player, PlayerPositionLevl1.position, PlayerPositionLevl1.rotation);
 			Instantiate (Zombie [0], ZombiLevel1 [0].position, ZombiLevel1 [0].rotation);
 
 			PlaneEnviroment.SetActive (false);

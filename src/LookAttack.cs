@@ -46,9 +46,9 @@ public class LookAttack : MonoBehaviour {
 				float x = GetRotationPoint.transform.eulerAngles.y;
 				float y = GetRotationPoint.transform.eulerAngles.x;
 				float Z = GetRotationPoint.transform.eulerAngles.z;
-				GameObject Bulleft = (GameObject)Instantiate (BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler (y, x, Z));
+				GameObject Bulleft = Instantiate (BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler (y, x, Z));
 				Destroy (Bulleft, 2f);
-				GameObject BulleffectW = (GameObject)Instantiate (BulletEffect, ParticaleEfetPoint.transform.position, gameObject.transform.rotation);
+				GameObject BulleffectW = Instantiate (BulletEffect, ParticaleEfetPoint.transform.position, gameObject.transform.rotation);
 				Destroy (BulleffectW, 1f);
 			}
 			fired = shotWindow;

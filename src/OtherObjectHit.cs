@@ -44,7 +44,7 @@ public class OtherObjectHit : MonoBehaviour
             // The sound plays and the object hides in the next Update, not here.
             Audio = true;
 
-            GameObject explosion = Instantiate(ExplosionPrefab, transform.position, transform.rotation) as GameObject;
+            GameObject explosion = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
             Destroy(explosion, 1f);
         }
     }

@@ -56,7 +56,7 @@ public class RebotAIStill : MonoBehaviour {
 
 	private void BulletInstante()
 	{
-		GameObject BulletObj = Instantiate (BulletObjt, BulletSpawnPnt.transform.position, BulletSpawnPnt.transform.rotation) as GameObject;
+		Instantiate (BulletObjt, BulletSpawnPnt.transform.position, BulletSpawnPnt.transform.rotation);
 
 	}
 	// Update is called once per frame

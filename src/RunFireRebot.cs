@@ -74,7 +74,7 @@ public class RunFireRebot : MonoBehaviour {
 
 	private void BulletInstante()
 	{
-		GameObject BulletObj = Instantiate (EnemyBullet, BulletPoint.transform.position, BulletPoint.transform.rotation) as GameObject;
+		GameObject BulletObj = Instantiate (EnemyBullet, BulletPoint.transform.position, BulletPoint.transform.rotation);
 		Destroy (BulletObj, 3f);
 
 	}
