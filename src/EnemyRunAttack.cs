@@ -137,22 +137,22 @@ public class EnemyRunAttack : MonoBehaviour
         bool shotWindow = anim["Shot_Rifle"].time > 0.02f && anim["Shot_Rifle"].time < 0.09;
         if (shotWindow && !fireplayer)
         {
-            float e = GetRotation.transform.eulerAngles.y;
-            float d = GetRotation.transform.eulerAngles.x;
-            float s = GetRotation.transform.eulerAngles.z;
+            float y = GetRotation.transform.eulerAngles.y;
+            float x = GetRotation.transform.eulerAngles.x;
+            float z = GetRotation.transform.eulerAngles.z;
 
-            GameObject firePrefab = Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(d, e, s));
-            Destroy(firePrefab, 2f);
-            GameObject effectPrefab1 = Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, Quaternion.Euler(d, e, s));
-            Destroy(effectPrefab1, 1f);
+            GameObject bullet = Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(x, y, z));
+            Destroy(bullet, 2f);
+            GameObject effect = Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, Quaternion.Euler(x, y, z));
+            Destroy(effect, 1f);
 
         }
         fireplayer = shotWindow;
     }
     void LookAtPlayer()
     {
-        Quaternion SpawnRot = Quaternion.LookRotation(Player.position - transform.position);
-        transform.rotation = Quaternion.Slerp(transform.rotation, SpawnRot, Time.deltaTime * 2.0f);
+        Quaternion targetRotation = Quaternion.LookRotation(Player.position - transform.position);
+        transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2.0f);
     }
     void FollowPlayers()
     {
@@ -172,8 +172,8 @@ public class EnemyRunAttack : MonoBehaviour
         firstobjdistanc = Vector3.Distance(TargetFirePosition[0].position, transform.position);
         if (firstobjdistanc > 1.5f)
         {
-            Quaternion SpawnRot = Quaternion.LookRotation(TargetFirePosition[0].position - transform.position);
-            transform.rotation = Quaternion.Slerp(transform.rotation, SpawnRot, 0.1f * 2.0f);
+            Quaternion targetRotation = Quaternion.LookRotation(TargetFirePosition[0].position - transform.position);
+            transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, 0.1f * 2.0f);
             run();
             NotRunning = false;
         }
@@ -235,14 +235,14 @@ public class EnemyRunAttack : MonoBehaviour
     void BulletSpawns()
     {
         transform.LookAt(Player);
-        float e = GetRotation.transform.eulerAngles.y;
-        float d = GetRotation.transform.eulerAngles.x;
-        float s = GetRotation.transform.eulerAngles.z;
+        float y = GetRotation.transform.eulerAngles.y;
+        float x = GetRotation.transform.eulerAngles.x;
+        float z = GetRotation.transform.eulerAngles.z;
 
-        GameObject firePrefab = Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(d, e, s));
-        Destroy(firePrefab, 2f);
-        GameObject effectPrefab = Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, Quaternion.Euler(d, e, s));
-        Destroy(effectPrefab, 1f);
+        GameObject bullet = Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(x, y, z));
+        Destroy(bullet, 2f);
+        GameObject effect = Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, Quaternion.Euler(x, y, z));
+        Destroy(effect, 1f);
 
 
     }
@@ -254,8 +254,8 @@ public class EnemyRunAttack : MonoBehaviour
         secondobjdistance = Vector3.Distance(TargetFirePosition[1].position, transform.position);
         if (secondobjdistance > 1.3f)
         {
-            Quaternion SpawnRot = Quaternion.LookRotation(TargetFirePosition[1].position - transform.position);
-            transform.rotation = Quaternion.Slerp(transform.rotation, SpawnRot, 0.1f * 2.0f);
+            Quaternion targetRotation = Quaternion.LookRotation(TargetFirePosition[1].position - transform.position);
+            transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, 0.1f * 2.0f);
             run();
             NotRunning = false;
         }

@@ -41,15 +41,13 @@ public class LookAttack : MonoBehaviour {
 			bool shotWindow = shotTime > 0.02f && shotTime < 0.09;
 			if (shotWindow && !fired) {
 				GameMangrs.GetComponent<GameManager> ().EnemySoundPlay ();
-				// The y and x angles are swapped into the names x and y, then swapped back in
-				// Quaternion.Euler, so the bullet gets the point's rotation unchanged.
-				float x = GetRotationPoint.transform.eulerAngles.y;
-				float y = GetRotationPoint.transform.eulerAngles.x;
-				float Z = GetRotationPoint.transform.eulerAngles.z;
-				GameObject Bulleft = Instantiate (BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler (y, x, Z));
-				Destroy (Bulleft, 2f);
-				GameObject BulleffectW = Instantiate (BulletEffect, ParticaleEfetPoint.transform.position, gameObject.transform.rotation);
-				Destroy (BulleffectW, 1f);
+				float y = GetRotationPoint.transform.eulerAngles.y;
+				float x = GetRotationPoint.transform.eulerAngles.x;
+				float z = GetRotationPoint.transform.eulerAngles.z;
+				GameObject bullet = Instantiate (BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler (x, y, z));
+				Destroy (bullet, 2f);
+				GameObject effect = Instantiate (BulletEffect, ParticaleEfetPoint.transform.position, gameObject.transform.rotation);
+				Destroy (effect, 1f);
 			}
 			fired = shotWindow;
 		} else {
