@@ -15,8 +15,8 @@ public class EnemyRunAttack : MonoBehaviour
     bool NotRunning;
     bool NextMove;
     bool Run;
-    float firstobjdistanc;
-    float secondobjdistance;
+    float firstSpotDistance;
+    float secondSpotDistance;
     public static Transform Player;
     float playerDistance;
     public bool FollowPlayer;
@@ -28,10 +28,10 @@ public class EnemyRunAttack : MonoBehaviour
     public GameObject BulletEffect;
     public GameObject ParticaleEfetPoint;
     public Transform GetRotation;
-    bool fireplayer;
+    bool fired;
     public float EnemyDistanceValue;
     EnemyState EnemyStates;
-    int fireanimtion;
+    int shotCount;
     bool EnemyFirePoint;
     public GameObject GameMangers;
     enum EnemyState
@@ -135,7 +135,7 @@ public class EnemyRunAttack : MonoBehaviour
         // A bullet spawns in the first frame whose clip time is between 0.02 s and 0.09 s, which
         // limits shots to one at the start of each shot animation.
         bool shotWindow = anim["Shot_Rifle"].time > 0.02f && anim["Shot_Rifle"].time < 0.09;
-        if (shotWindow && !fireplayer)
+        if (shotWindow && !fired)
         {
             float y = GetRotation.transform.eulerAngles.y;
             float x = GetRotation.transform.eulerAngles.x;
@@ -147,7 +147,7 @@ public class EnemyRunAttack : MonoBehaviour
             Destroy(effect, 1f);
 
         }
-        fireplayer = shotWindow;
+        fired = shotWindow;
     }
     void LookAtPlayer()
     {
@@ -169,8 +169,8 @@ public class EnemyRunAttack : MonoBehaviour
     void LookAtFirst()
     {
         Player = GameObject.FindGameObjectWithTag("EnemyTag").transform;
-        firstobjdistanc = Vector3.Distance(TargetFirePosition[0].position, transform.position);
-        if (firstobjdistanc > 1.5f)
+        firstSpotDistance = Vector3.Distance(TargetFirePosition[0].position, transform.position);
+        if (firstSpotDistance > 1.5f)
         {
             Quaternion targetRotation = Quaternion.LookRotation(TargetFirePosition[0].position - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, 0.1f * 2.0f);
@@ -178,7 +178,7 @@ public class EnemyRunAttack : MonoBehaviour
             NotRunning = false;
         }
         else
-        if (firstobjdistanc < 1.5f)
+        if (firstSpotDistance < 1.5f)
         {
             NotRunning = true;
             transform.LookAt(Player);
@@ -197,8 +197,8 @@ public class EnemyRunAttack : MonoBehaviour
     {
         yield return new WaitForSeconds(value);
         transform.LookAt(Player);
-        fireanimtion++;
-        if (fireanimtion <= 2)
+        shotCount++;
+        if (shotCount <= 2)
         {
             anim["Shot_Rifle"].wrapMode = WrapMode.Once;
             anim.Play("Shot_Rifle");
@@ -208,19 +208,19 @@ public class EnemyRunAttack : MonoBehaviour
             StartCoroutine(BulletInstantiate(1f));
         }
         else
-        if (fireanimtion > 2)
+        if (shotCount > 2)
         {
             if (EnemyStates == EnemyState.FireDirection1)
             {
                 EnemyStates = EnemyState.NearPlayer2;
-                fireanimtion = 0;
+                shotCount = 0;
                 StartCoroutine(NearPlayerAttack());
             }
             else
             if (EnemyStates == EnemyState.FireDirection2)
             {
                 EnemyStates = EnemyState.NearPlayer1;
-                fireanimtion = 0;
+                shotCount = 0;
                 StartCoroutine(NearPlayerAttack());
             }
 
@@ -251,8 +251,8 @@ public class EnemyRunAttack : MonoBehaviour
     /// </summary>
     void LookAtSecond()
     {
-        secondobjdistance = Vector3.Distance(TargetFirePosition[1].position, transform.position);
-        if (secondobjdistance > 1.3f)
+        secondSpotDistance = Vector3.Distance(TargetFirePosition[1].position, transform.position);
+        if (secondSpotDistance > 1.3f)
         {
             Quaternion targetRotation = Quaternion.LookRotation(TargetFirePosition[1].position - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, 0.1f * 2.0f);
@@ -260,7 +260,7 @@ public class EnemyRunAttack : MonoBehaviour
             NotRunning = false;
         }
         else
-        if (secondobjdistance < 1.3f)
+        if (secondSpotDistance < 1.3f)
         {
             NotRunning = true;
             transform.LookAt(Player);

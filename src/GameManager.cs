@@ -37,16 +37,16 @@ public class GameManager : MonoBehaviour
     public static bool HideGamePlayOptn;
     public static bool PlayerButton;
     public AudioClip otherclip;
-    AudioSource audioe;
+    AudioSource audioSource;
     public AdmobMIRETRA_Interstitial admobInter;
-    int a = 1;
+    int adState = 1;
     /// <summary>
     /// PlayerPrefs "SoundPause" set to the string "true" mutes all audio. Any other value,
     /// including unset, leaves audio on.
     /// </summary>
     void Start ()
     {
-        audioe = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
       
         //pausebtn
         PauseBtn.SetActive(true);
@@ -284,7 +284,7 @@ public class GameManager : MonoBehaviour
         int s = (int)GameTime % 60;
         int ms = (int)(GameTime * 100.0f) % 100;
 
-        // Once the time is 0 or less, LevelFallied runs every frame. The a flag keeps the ad to
+        // Once the time is 0 or less, LevelFallied runs every frame. adState keeps the ad to
         // one showing.
         if (GameTime > 0)
         {
@@ -294,10 +294,10 @@ public class GameManager : MonoBehaviour
         else
         {
             LevelFallied();
-            if (admobInter != null && a == 1)
+            if (admobInter != null && adState == 1)
             {
                 admobInter.showInterstitial();
-                a = 2;
+                adState = 2;
             }
            
            
@@ -350,10 +350,10 @@ public class GameManager : MonoBehaviour
         GameObject.Find("AS_ActionCamera").GetComponent<AS_ActionCamera>().enabled = false;
         Time.timeScale = 0.0f;
         PausePanel.SetActive(true);
-        if (admobInter != null && a == 1)
+        if (admobInter != null && adState == 1)
         {
             admobInter.showInterstitial();
-            a = 2;
+            adState = 2;
         }
 
     }
@@ -504,14 +504,14 @@ public class GameManager : MonoBehaviour
         AddCall();
     }
     /// <summary>
-    /// The a flag limits interstitials to one per scene load across pause, fail and win.
+    /// adState limits interstitials to one per scene load across pause, fail and win.
     /// </summary>
     void AddCall()
     {
-        if (admobInter != null && a==1)
+        if (admobInter != null && adState==1)
         {
             admobInter.showInterstitial();
-            a = 2;
+            adState = 2;
         }
     }
     public void EnemySoundPlay()

@@ -70,7 +70,7 @@ public class LevelManager : MonoBehaviour {
 	public GameObject[] NeonAssetPoint;
 	private int assignLevel;
 	public GameObject CameraOther;
-	private GameObject PlayerFalse;
+	private GameObject heldPlayer;
 	// Use this for initialization
 	void Start () {
 
@@ -84,14 +84,14 @@ public class LevelManager : MonoBehaviour {
 		// and a later branch can then spawn a second player.
 		if (assignLevel == 1 || PlayerPrefs.GetInt("FirstMissionPanel") == 1) {
 			// This player is kept so Update can reactivate it once the mission panel flag changes.
-			PlayerFalse = Instantiate (Player, PlayerPositionLevl1.position, PlayerPositionLevl1.rotation);
+			heldPlayer = Instantiate (Player, PlayerPositionLevl1.position, PlayerPositionLevl1.rotation);
 			Instantiate (Zombie [0], ZombiLevel1 [0].position, ZombiLevel1 [0].rotation);
 
 			PlaneEnviroment.SetActive (false);
 			CameraOther.SetActive (true);
 			// The spawned player stays inactive and the spare camera renders until Update sees the
 			// panel flag.
-			PlayerFalse.SetActive (false);
+			heldPlayer.SetActive (false);
 		}
 			
 		if (assignLevel == 2 ) {
@@ -257,10 +257,10 @@ public class LevelManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt("FirstMissionPanel") == 2 || PlayerPrefs.GetInt("FirstMissionPanel")==3)
 		{
 			CameraOther.SetActive (false);
-			// PlayerFalse is only set in the level 1 or first-mission branch, so other levels skip
+			// heldPlayer is only set in the level 1 or first-mission branch, so other levels skip
 			// this.
-			if (PlayerFalse != null) {
-				PlayerFalse.SetActive (true);
+			if (heldPlayer != null) {
+				heldPlayer.SetActive (true);
 			}
 		}
 	}

@@ -16,11 +16,11 @@ public class LookAttack : MonoBehaviour {
 	public GameObject BulletEffect;
 	public GameObject ParticaleEfetPoint;
 	public GameObject GetRotationPoint;
-	private GameObject GameMangrs;
+	private GameObject gameManagerObject;
 
 	// Use this for initialization
 	void Start () {
-		GameMangrs = GameObject.Find ("GameManagr");
+		gameManagerObject = GameObject.Find ("GameManagr");
 		anims = GetComponent<Animation> ();
 	}
 
@@ -40,7 +40,7 @@ public class LookAttack : MonoBehaviour {
 			float shotTime = anims ["Shot_Rifle"].time % anims ["Shot_Rifle"].length;
 			bool shotWindow = shotTime > 0.02f && shotTime < 0.09;
 			if (shotWindow && !fired) {
-				GameMangrs.GetComponent<GameManager> ().EnemySoundPlay ();
+				gameManagerObject.GetComponent<GameManager> ().EnemySoundPlay ();
 				float y = GetRotationPoint.transform.eulerAngles.y;
 				float x = GetRotationPoint.transform.eulerAngles.x;
 				float z = GetRotationPoint.transform.eulerAngles.z;

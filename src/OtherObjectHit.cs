@@ -5,7 +5,7 @@ public class OtherObjectHit : MonoBehaviour
     public GameObject ExplosionPrefab;
     public AudioClip BulletSound;
 
-    private bool Audio;
+    private bool exploded;
 
     public Transform Player;
     AudioSource source;
@@ -15,7 +15,7 @@ public class OtherObjectHit : MonoBehaviour
     private void Start()
     {
         source = GetComponent<AudioSource>();
-        Audio = false;
+        exploded = false;
 
         Player = GameObject.FindWithTag("Player").transform;
     }
@@ -26,13 +26,13 @@ public class OtherObjectHit : MonoBehaviour
         // pace depends on frame rate.
         transform.position = Vector3.Lerp(transform.position, Player.transform.position, speed);
 
-        if (Audio)
+        if (exploded)
         {
             source.clip = BulletSound;
             // The clip plays from a point of its own, since hiding this object stops its source.
             AudioSource.PlayClipAtPoint(source.clip, transform.position);
             gameObject.SetActive(false);
-            Audio = false;
+            exploded = false;
         }
 
     }
@@ -42,7 +42,7 @@ public class OtherObjectHit : MonoBehaviour
         if (collision.gameObject.tag == "OtherObjectExplosn")
         {
             // The sound plays and the object hides in the next Update, not here.
-            Audio = true;
+            exploded = true;
 
             GameObject explosion = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
             Destroy(explosion, 1f);

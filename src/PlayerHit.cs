@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class PlayerHit : MonoBehaviour {
-	private Slider sliders;
+	private Slider healthSlider;
 	// Use this for initialization
 	void Start () {
-		sliders = GameObject.FindWithTag ("Slider").GetComponent<Slider> ();			
+		healthSlider = GameObject.FindWithTag ("Slider").GetComponent<Slider> ();			
 	}
 
 	/// <summary>
@@ -15,11 +15,11 @@ public class PlayerHit : MonoBehaviour {
 	{
 		if (other.gameObject .tag== "Enemys")
 		{
-			sliders.value -= 25f;
+			healthSlider.value -= 25f;
 		}
 		if (other.gameObject .tag== "Bullet")
 		{
-			sliders.value -= 15f;
+			healthSlider.value -= 15f;
 		}
 	}
 	// Update is called once per frame

@@ -8,13 +8,13 @@ public class RebotAIStill : MonoBehaviour {
 	public Transform Target;
 	public Transform BulletSpawnPnt;
 	public GameObject BulletObjt;
-	bool lookration;
+	bool lookAtTarget;
 	private Rigidbody rigidbody;
 	private float speed = 70f;
 	// Use this for initialization
 	void Start () {
 
-		lookration = false;
+		lookAtTarget = false;
 		anim = GetComponent<Animation> ();
 		StartCoroutine (StillIdle ());
 		rigidbody = GetComponent<Rigidbody> ();
@@ -48,7 +48,7 @@ public class RebotAIStill : MonoBehaviour {
         anim["shoot"].wrapMode = WrapMode.Loop;
         anim.Play("shoot");
         BulletInstante();
-        lookration = true;
+        lookAtTarget = true;
         // Restarts itself, so once started the robot fires every 2 to 3 seconds indefinitely.
         StartCoroutine(ShootPlayer());
 
@@ -64,7 +64,7 @@ public class RebotAIStill : MonoBehaviour {
 
 		// Throws every frame if no object is tagged "Player".
 		Target = GameObject.FindWithTag ("Player").transform;
-		if (lookration) {
+		if (lookAtTarget) {
 			transform.LookAt (Target);
 		}
 	}

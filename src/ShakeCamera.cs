@@ -13,12 +13,12 @@ public class ShakeCamera : MonoBehaviour {
 	/// </summary>
 	public static float shakeDuration = 0;
 	public static ShakeCamera shakercamreInstance = null;
-	bool shakeTrue;
+	bool shaking;
 
-	Vector3 camerValue;
+	Vector3 shakeOffset;
 	Vector3 originalPos;
 	void Start () {
-		shakeTrue = false;
+		shaking = false;
 			shakercamreInstance = this;
 
 		}
@@ -39,15 +39,15 @@ public class ShakeCamera : MonoBehaviour {
 	void Update () {
 		if (shakeDuration > 0) {	
 			// Both ranges span 0.09 to 0.1, so the offset is always small and positive on x and z.
-			camerValue = new Vector3(Random.Range (0.1f, 0.09f), 0f, Random.Range (0.1f, 0.09f));
-			camTransform.localPosition = originalPos + camerValue * shakeAmount;
+			shakeOffset = new Vector3(Random.Range (0.1f, 0.09f), 0f, Random.Range (0.1f, 0.09f));
+			camTransform.localPosition = originalPos + shakeOffset * shakeAmount;
 
 			shakeDuration -= Time.deltaTime * decreaseFactor;
-			shakeTrue = true;
-		} else if(shakeDuration<0 && shakeTrue) {
+			shaking = true;
+		} else if(shakeDuration<0 && shaking) {
 			shakeDuration = 0f;
 			camTransform.localPosition = originalPos;
-			shakeTrue = false;
+			shaking = false;
 		}
 
 

@@ -3,14 +3,14 @@ using UnityEngine.UI;
 
 public class TriggerCollder : MonoBehaviour {
 
-	bool values;
-	private Slider sliders;
+	bool robotBulletHit;
+	private Slider healthSlider;
 	public static int countValue;
 
 	// Use this for initialization
 	void Start () {
 		countValue = 0;
-		sliders = GameObject.FindWithTag ("Slider").GetComponent<Slider> ();
+		healthSlider = GameObject.FindWithTag ("Slider").GetComponent<Slider> ();
 
 	}
 	
@@ -18,7 +18,7 @@ public class TriggerCollder : MonoBehaviour {
 	void Update () {
 
 		// Sends LevelFallied every frame while health is below 1, not just once.
-		if(sliders .value <1){
+		if(healthSlider .value <1){
 			GameObject .Find ("GameManagr").SendMessage ("LevelFallied");
 		}
 	}
@@ -28,8 +28,8 @@ public class TriggerCollder : MonoBehaviour {
 		if(other.gameObject .tag == "RebotBulet"){
 			countValue++;
 			// A robot bullet takes 5 off health and is destroyed so it cannot hit twice.
-			sliders.value -= 5f;
-			values = true;
+			healthSlider.value -= 5f;
+			robotBulletHit = true;
 			Destroy (other.gameObject);
 		}
 	}

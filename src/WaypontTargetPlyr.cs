@@ -10,9 +10,9 @@ public class WaypontTargetPlyr : MonoBehaviour {
 	public Transform[] WayPoints;
 	bool rand;
 	public Transform target;
-	int num;
+	int wayPointIndex;
 	public float minmDistance;
-	private float PlyerDistnce;
+	private float playerDistance;
 	public float speed;
 	private Animation anim;
 	bool go = true;
@@ -30,18 +30,18 @@ public class WaypontTargetPlyr : MonoBehaviour {
 	IEnumerator Waypoint()
 	{
 		yield return new WaitForSeconds (0.1f);
-		float dist = Vector3.Distance (gameObject.transform.position, WayPoints [num].transform.position);
+		float dist = Vector3.Distance (gameObject.transform.position, WayPoints [wayPointIndex].transform.position);
 		if (go) {
 			// Only indices 0 to 2 are visited, so WayPoints needs at least three entries.
-			if (dist > minmDistance && num < 3) {
+			if (dist > minmDistance && wayPointIndex < 3) {
 				
 				move ();
 				StartCoroutine (Waypoint());
 			}
 			else if (!rand ) {
-				num++;
+				wayPointIndex++;
 				move ();
-				if (num < 3) {
+				if (wayPointIndex < 3) {
 					StartCoroutine (Waypoint());
 				}
 
@@ -50,7 +50,7 @@ public class WaypontTargetPlyr : MonoBehaviour {
 
 		}
 		// Once past the last waypoint the patrol ends and shooting begins.
-		if(num >=3){
+		if(wayPointIndex >=3){
 			go = false;
 			StopCoroutine (Waypoint());
 			StartCoroutine (LookPlayer ());
@@ -59,9 +59,9 @@ public class WaypontTargetPlyr : MonoBehaviour {
 	public void move()
 	{
 		anim.Play ("run");
-		if (num < 3) {
+		if (wayPointIndex < 3) {
 			
-			gameObject.transform.LookAt (WayPoints [num].transform.position);
+			gameObject.transform.LookAt (WayPoints [wayPointIndex].transform.position);
 			// One step each 0.1 s poll of Waypoint, so speed is in units a second.
 			gameObject.transform.position += gameObject.transform.forward * speed * 0.1f;
 		} else {
@@ -87,7 +87,7 @@ public class WaypontTargetPlyr : MonoBehaviour {
 	/// </summary>
 	IEnumerator FirePlayer(){
 		yield return new WaitForSeconds (1f);
-		if (PlyerDistnce <= 7f) {
+		if (playerDistance <= 7f) {
 			
 			ShotAnim ();
 			anim.Play ("shoot");
@@ -102,6 +102,6 @@ public class WaypontTargetPlyr : MonoBehaviour {
 		// The target is replaced every frame by the object tagged "Cube", overriding the "Player"
 		// target set in Start.
 		target =	GameObject.FindGameObjectWithTag ("Cube").transform;
-		PlyerDistnce = Vector3.Distance (gameObject.transform.position, target.transform.position);
+		playerDistance = Vector3.Distance (gameObject.transform.position, target.transform.position);
 	}
 }
