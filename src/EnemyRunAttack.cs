@@ -115,7 +115,7 @@ public class EnemyRunAttack : MonoBehaviour
                 if (playerDistance <= 5)
                 {
                     Run = false;
-                    RayCastActive();
+                    ShootAtPlayer();
                 }
                 else if (playerDistance >= 5)
                 {
@@ -128,7 +128,7 @@ public class EnemyRunAttack : MonoBehaviour
         }
         
     }
-    void RayCastActive()
+    void ShootAtPlayer()
     {
         anim["Shot_Rifle"].wrapMode = WrapMode.Once;
         anim.Play("Shot_Rifle");
@@ -193,9 +193,9 @@ public class EnemyRunAttack : MonoBehaviour
     /// Fires on counts 1 and 2, one second apart. The third call resets the count and sends the
     /// enemy to the other spot. Example: shots at 0.01 s and 1.01 s, switch at 2.01 s.
     /// </summary>
-    IEnumerator BulletInstantiate(float value)
+    IEnumerator BulletInstantiate(float delay)
     {
-        yield return new WaitForSeconds(value);
+        yield return new WaitForSeconds(delay);
         transform.LookAt(Player);
         shotCount++;
         if (shotCount <= 2)

@@ -42,9 +42,9 @@ public class GamePlayManger : MonoBehaviour
     {
         // The unlock passes run before any panel is hidden, so their SetActive calls reach every
         // button even on panels that start hidden.
-        UnlocklLevelScene1();
+        UnlockLevelScene1();
         UnlockMission2();
-        UnlocklLevelScene2();
+        UnlockLevelScene2();
         LoadingPanel.SetActive(false);
         // This replaces any AudioSource assigned in the inspector with the one on this GameObject.
         // Without a local AudioSource, the volume writes in Update would fail.
@@ -84,9 +84,9 @@ public class GamePlayManger : MonoBehaviour
     /// Each key is tested by its own if, not else-if, and keys are case-sensitive. An unknown key
     /// does nothing.
     /// </summary>
-    public void ButtonAction(string A)
+    public void ButtonAction(string key)
     {
-        if (A == "Play")
+        if (key == "Play")
         {
             // Moving from the main panel to the mission list shows an interstitial if the ad
             // object exists.
@@ -99,7 +99,7 @@ public class GamePlayManger : MonoBehaviour
                 admobInter.showInterstitial();
             }
         }
-        if (A == "MissionPanl1")
+        if (key == "MissionPanl1")
         {
             // Only one mission flag may be true at a time, because "Levels" branches on
             // Mission1PnlActive alone.
@@ -128,7 +128,7 @@ public class GamePlayManger : MonoBehaviour
             // Both missions store "Active1". "GamePlayScene" only loads a scene for that value.
             PlayerPrefs.SetString("LevelActive", "Active1");
         }
-        if (A == "MissionPanl2")
+        if (key == "MissionPanl2")
         {
             Mission1PnlActive = false;
             Mission2PnlActive = true;
@@ -152,15 +152,15 @@ public class GamePlayManger : MonoBehaviour
             SecondTenUnlockBtn.SetActive(true);
             PlayerPrefs.SetString("LevelActive", "Active1");
         }
-        if (A == "RateUs")
+        if (key == "RateUs")
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.galaxy.sniper.robot.war");
         }
-        if (A == "Exit")
+        if (key == "Exit")
         {
             Application.Quit();
         }
-        if (A == "Setting")
+        if (key == "Setting")
         {
             // Settings hides all four lock/unlock groups. "Levels" or a mission button restores
             // the right pair.
@@ -181,7 +181,7 @@ public class GamePlayManger : MonoBehaviour
             // panel draws without it.
             LevelGunPlayPanel.GetComponent<Image>().enabled = false;
         }
-        if (A == "BackMissionPanel")
+        if (key == "BackMissionPanel")
         {
             // Returns from the mission list to the main panel, with an ad if available.
             MainPlayPanel.SetActive(true);
@@ -193,7 +193,7 @@ public class GamePlayManger : MonoBehaviour
                 admobInter.showInterstitial();
             }
         }
-        if (A == "Back")
+        if (key == "Back")
         {
             // Returns from the level/gun screen to the mission list, with an ad if available. It
             // does not clear the mission flags.
@@ -206,7 +206,7 @@ public class GamePlayManger : MonoBehaviour
                 admobInter.showInterstitial();
             }
         }
-        if (A == "GunPanel")
+        if (key == "GunPanel")
         {
             SettingPanel.SetActive(false);
             // Opening the gun tab resets the pick to gun 1.
@@ -220,7 +220,7 @@ public class GamePlayManger : MonoBehaviour
             SettingBtn.interactable = true;
             LevelGunPlayPanel.GetComponent<Image>().enabled = true;
         }
-        if (A == "Levels")
+        if (key == "Levels")
         {
             // The else branch covers mission 2 and also the state where no mission was chosen yet.
             if (Mission1PnlActive)
@@ -249,17 +249,17 @@ public class GamePlayManger : MonoBehaviour
             SettingBtn.interactable = true;
             LevelGunPlayPanel.GetComponent<Image>().enabled = true;
         }
-        if (A == "Level1")
+        if (key == "Level1")
         {
             // "Level1" and "Level2" only record which scene key "GamePlayScene" should use. They
             // change no UI.
             PlayerPrefs.SetString("LevelActive", "Active1");
         }
-        if (A == "Level2")
+        if (key == "Level2")
         {
             PlayerPrefs.SetString("LevelActive", "Active2");
         }
-        if (A == "GamePlayScene")
+        if (key == "GamePlayScene")
         {
             // The gun pick is saved even when the level key below matches nothing.
             PlayerPrefs.SetInt("SlectedGun", GunSlected);
@@ -282,9 +282,9 @@ public class GamePlayManger : MonoBehaviour
     /// Guns 1 and 2 are always selectable. Gun 3 needs "UnlockLevel5" saved as 5, and gun 4 needs
     /// "UnlockLevel8" saved as 8.
     /// </summary>
-    public void GunSlection(int Guns)
+    public void GunSlection(int gun)
     {
-        if (Guns == 1)
+        if (gun == 1)
         {
             PlayerPrefs.SetInt("Gun", 1);
 
@@ -295,7 +295,7 @@ public class GamePlayManger : MonoBehaviour
             GunsButon[2].GetComponent<Button>().interactable = true;
             GunsButon[3].GetComponent<Button>().interactable = true;
         }
-        if (Guns == 2)
+        if (gun == 2)
         {
             PlayerPrefs.SetInt("Gun", 2);
             GunsButon[0].GetComponent<Button>().interactable = true;
@@ -305,7 +305,7 @@ public class GamePlayManger : MonoBehaviour
         }
         // A missing key reads as 0 from PlayerPrefs, so on a fresh save guns 3 and 4 cannot be
         // picked.
-        if (Guns == 3 && PlayerPrefs.GetInt("UnlockLevel5") == 5)
+        if (gun == 3 && PlayerPrefs.GetInt("UnlockLevel5") == 5)
         {
             PlayerPrefs.SetInt("Gun", 3);
             GunsButon[0].GetComponent<Button>().interactable = true;
@@ -313,7 +313,7 @@ public class GamePlayManger : MonoBehaviour
             GunsButon[2].GetComponent<Button>().interactable = false;
             GunsButon[3].GetComponent<Button>().interactable = true;
         }
-        if (Guns == 4 && PlayerPrefs.GetInt("UnlockLevel8") == 8)
+        if (gun == 4 && PlayerPrefs.GetInt("UnlockLevel8") == 8)
         {
             PlayerPrefs.SetInt("Gun", 4);
             GunsButon[0].GetComponent<Button>().interactable = true;
@@ -695,7 +695,7 @@ public class GamePlayManger : MonoBehaviour
     /// when "UnlockLevelN" holds exactly N; a missing key reads 0, so a fresh save shows only lock
     /// buttons.
     /// </summary>
-    void UnlocklLevelScene1()
+    void UnlockLevelScene1()
     {
         // Array index is level minus 2, because level 1 has no lock pair here. For example, level
         // 2 maps to index 0 and level 10 to index 8.
@@ -751,7 +751,7 @@ public class GamePlayManger : MonoBehaviour
     /// Same rule for the second set, keyed "UnlockLevel12" to "UnlockLevel20"; level 11, like
     /// level 1, has no pair. Both arrays need nine entries.
     /// </summary>
-    void UnlocklLevelScene2()
+    void UnlockLevelScene2()
     {
         // Level 12 and onward map to index level minus 12. For example, level 13 maps to index 1
         // and level 20 to index 8.

@@ -78,7 +78,7 @@ public class LevelManager : MonoBehaviour {
 		// branch below.
 		CameraOther.SetActive (false);
 		// Neon scenery is placed before any level branch, so every stage gets it.
-		StartGame ();
+		PlaceNeonAssets ();
 		assignLevel = PlayerPrefs.GetInt ("SceneLevel1");
 		// The FirstMissionPanel flag forces this branch even when another level number is stored,
 		// and a later branch can then spawn a second player.
@@ -269,7 +269,7 @@ public class LevelManager : MonoBehaviour {
 	/// Reads NeonAssetPoint indices 1 to 3 and NeonEnvirmentAsset 1 and 2, so index 0 of each array
 	/// is never used here.
 	/// </summary>
-	private void StartGame(){
+	private void PlaceNeonAssets(){
 		Instantiate (NeonEnvirmentAsset[1], NeonAssetPoint [1].transform.position, NeonAssetPoint[1].transform.rotation);
 		Instantiate (NeonEnvirmentAsset[1], NeonAssetPoint [2].transform.position, NeonAssetPoint[2].transform.rotation);
 		Instantiate (NeonEnvirmentAsset[2], NeonAssetPoint [3].transform.position, NeonAssetPoint[3].transform.rotation);

@@ -47,14 +47,14 @@ public class RebotAIStill : MonoBehaviour {
         transform.LookAt(Target);
         anim["shoot"].wrapMode = WrapMode.Loop;
         anim.Play("shoot");
-        BulletInstante();
+        BulletInstantiate();
         lookAtTarget = true;
         // Restarts itself, so once started the robot fires every 2 to 3 seconds indefinitely.
         StartCoroutine(ShootPlayer());
 
     }
 
-	private void BulletInstante()
+	private void BulletInstantiate()
 	{
 		Instantiate (BulletObjt, BulletSpawnPnt.transform.position, BulletSpawnPnt.transform.rotation);
 

@@ -66,13 +66,13 @@ public class RunFireRebot : MonoBehaviour {
 		yield return new WaitForSeconds (Random.Range (1, 4));
 		anim ["shoot"].wrapMode = WrapMode.Loop;
 		anim.Play ("shoot");
-		BulletInstante ();
+		BulletInstantiate ();
 
 		StartCoroutine (ShotPlayer ());
 
 	}
 
-	private void BulletInstante()
+	private void BulletInstantiate()
 	{
 		GameObject BulletObj = Instantiate (EnemyBullet, BulletPoint.transform.position, BulletPoint.transform.rotation);
 		Destroy (BulletObj, 3f);
