@@ -16,11 +16,11 @@ public class GameManager : MonoBehaviour
     public  GameObject StartGamePanl;
     public GameObject PauseBtn;
     public static bool SliderActive=true;
-    int assingLevel;
+    int assignLevel;
     public string[] strings;
     public string[] SecndString;
     int stringIndex;
-    int charactorIndex;
+    int characterIndex;
     public float speedtext = .05f;
     public Text ShowTime;
     float GameTime;
@@ -82,105 +82,105 @@ public class GameManager : MonoBehaviour
         Time.timeScale = 1.0f;
          // A level outside 1..20 leaves GameTime at 0, so the level fails on the first frame.
          // TotalEnemys then stays 0 as well.
-         assingLevel = PlayerPrefs.GetInt("SceneLevel1");
+         assignLevel = PlayerPrefs.GetInt("SceneLevel1");
        
-       LevelNum.text = "Level:" + assingLevel.ToString();
-        if (assingLevel == 1)
+       LevelNum.text = "Level:" + assignLevel.ToString();
+        if (assignLevel == 1)
         {
             GameTime = 100;
             TotalEnemys = 1;
         }
-        if (assingLevel == 2)
+        if (assignLevel == 2)
         {
             GameTime = 150;
             TotalEnemys = 2;
         }
-        if (assingLevel == 3)
+        if (assignLevel == 3)
         {
             GameTime = 250;
             TotalEnemys = 3;
         }
-        if (assingLevel == 4)
+        if (assignLevel == 4)
         {
             GameTime = 300;
             TotalEnemys = 4;
         }
-        if (assingLevel == 5)
+        if (assignLevel == 5)
         {
             GameTime = 900;
             TotalEnemys = 2;
         }
-        if (assingLevel == 6)
+        if (assignLevel == 6)
         {
             GameTime = 900;
             TotalEnemys = 3;
         }
-        if (assingLevel == 7)
+        if (assignLevel == 7)
         {
             GameTime = 600;
             TotalEnemys = 3;
         }
-        if(assingLevel==8)
+        if(assignLevel==8)
         {
             GameTime = 400;
             TotalEnemys = 1;
         }
-        if (assingLevel == 9)
+        if (assignLevel == 9)
         {
             GameTime = 500;
             TotalEnemys = 2;
         }
-        if (assingLevel == 10)
+        if (assignLevel == 10)
         {
             GameTime = 600;
             TotalEnemys = 3;
         }
-        if (assingLevel == 11)
+        if (assignLevel == 11)
         {
             GameTime = 700;
             TotalEnemys = 4;
         }
-        if (assingLevel == 12)
+        if (assignLevel == 12)
         {
             GameTime = 800;
             TotalEnemys = 1;
         }
-        if (assingLevel == 13)
+        if (assignLevel == 13)
         {
             GameTime = 900;
             TotalEnemys = 2;
         }
-        if (assingLevel == 14)
+        if (assignLevel == 14)
         {
             GameTime = 900;
             TotalEnemys = 3;
         }
-        if (assingLevel == 15)
+        if (assignLevel == 15)
         {
             GameTime = 900;
             TotalEnemys = 4;
         }
-        if (assingLevel == 16)
+        if (assignLevel == 16)
         {
             GameTime = 900;
             TotalEnemys = 1;
         }
-        if (assingLevel == 17)
+        if (assignLevel == 17)
         {
             GameTime = 900;
             TotalEnemys = 2;
         }
-        if (assingLevel == 18)
+        if (assignLevel == 18)
         {
             GameTime = 900;
             TotalEnemys = 2;
         }
-        if (assingLevel == 19)
+        if (assignLevel == 19)
         {
             GameTime = 900;
             TotalEnemys = 4;
         }
-        if (assingLevel == 20)
+        if (assignLevel == 20)
         {
             GameTime = 900;
             TotalEnemys = 6;
@@ -202,11 +202,11 @@ public class GameManager : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(speedtext);
-            if (charactorIndex > strings[stringIndex].Length)
+            if (characterIndex > strings[stringIndex].Length)
                 continue;
 
-            StartTextShow.text = strings[stringIndex].Substring(0, charactorIndex);
-            charactorIndex++;
+            StartTextShow.text = strings[stringIndex].Substring(0, characterIndex);
+            characterIndex++;
         }
     }
     IEnumerator ShowAfterTextSecond()
@@ -214,11 +214,11 @@ public class GameManager : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(speedtext);
-            if (charactorIndex > SecndString[stringIndex].Length)
+            if (characterIndex > SecndString[stringIndex].Length)
                 continue;
 
-            StartTextShow.text = SecndString[stringIndex].Substring(0, charactorIndex);
-            charactorIndex++;
+            StartTextShow.text = SecndString[stringIndex].Substring(0, characterIndex);
+            characterIndex++;
         }
     }
     void StartingGame()

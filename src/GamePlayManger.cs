@@ -16,10 +16,10 @@ public class GamePlayManger : MonoBehaviour
     public Slider slider;
     public Text SliderValue;
     /// <summary>
-    /// Levels1 and GunSlected hold the current picks. ButtonAction writes them to PlayerPrefs only
+    /// Levels1 and selectedGun hold the current picks. ButtonAction writes them to PlayerPrefs only
     /// when "GamePlayScene" starts a level.
     /// </summary>
-    int Levels1, GunSlected, Levels2;
+    int Levels1, selectedGun, Levels2;
     public GameObject SettingBackBtn;
     public AudioSource volumeAudio;
     public AdmobVNTIS_Interstitial admobInter;
@@ -262,7 +262,7 @@ public class GamePlayManger : MonoBehaviour
         if (key == "GamePlayScene")
         {
             // The gun pick is saved even when the level key below matches nothing.
-            PlayerPrefs.SetInt("SlectedGun", GunSlected);
+            PlayerPrefs.SetInt("SlectedGun", selectedGun);
             if (PlayerPrefs.GetString("LevelActive") == "Active1")
             {
                 // LoadScene finishes at the end of the frame, so the saves and panel changes that
@@ -322,7 +322,7 @@ public class GamePlayManger : MonoBehaviour
             GunsButon[3].GetComponent<Button>().interactable = false;
         }
         // A locked gun 3 or 4 leaves the pick as it was, with the saved "Gun" value and the buttons.
-        GunSlected = PlayerPrefs.GetInt("Gun");
+        selectedGun = PlayerPrefs.GetInt("Gun");
     }
     /// <summary>
     /// Marks the chosen level's button as current by making it the only non-interactable one among
